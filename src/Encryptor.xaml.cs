@@ -1,0 +1,92 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using HazardEdit.Xml;
+using Application = System.Windows.Application;
+using MessageBox = System.Windows.MessageBox;
+
+namespace EasyFileEncryptor
+{
+    /// <summary>
+    /// Interaction logic for Encryptor.xaml
+    /// </summary>
+    public partial class Encryptor
+    {
+        public static XmlManager xmlm;
+
+        private void MergeKey(string s)
+        {
+            Globals.Key = s + Globals.Key.Substring(s.Length - 1);
+        }
+
+        private bool ValidatePassword()
+        {
+            if (pbxPassword.Password == pbxRepeat.Password)
+                return true;
+            return false;
+        }
+
+        private bool CheckConfig()
+        {
+            if (File.Exists(Globals.MyConfig))
+            {
+                try
+                {
+                    xmlm = new XmlManager(Globals.MyConfig);
+                    if (xmlm.GetString("Key").Length != 32)
+                        MessageBox.Show("Error: config not setup!");
+                    else
+                    {
+                        Globals.Key = xmlm.GetString("Key");
+                        Globals.Iterations = xmlm.GetInt("Iterations");
+                        Globals.Salt = xmlm.GetString("Salt");
+                        return true;
+                    }
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show("Error: config file doesn't exist or is corrupted!");
+                }
+            }
+            else { MessageBox.Show("Error: config file doesn't exist!"); }
+            return false;
+        }
+        public Encryptor()
+        {
+            InitializeComponent();
+            if (!CheckConfig())
+                Environment.Exit(0);
+            if (Globals.FilePath != null && Globals.FilePath.Length > 1)
+            {
+                string[] words = Globals.FilePath.Split('\\');
+                Globals.FileName = words[words.Length - 1];
+                tbxFile.Text = Globals.FileName;
+            }
+        }
+
+        private void btnBrowse_Click(object sender, System.Windows.RoutedEventArgs e)
+        {
+            using (OpenFileDialog openFileDialog = new OpenFileDialog())
+            {
+                openFileDialog.ShowDialog();
+                Globals.FilePath = openFileDialog.FileName;
+                string[] words = Globals.FilePath.Split('\\');
+                Globals.FileName = words[words.Length - 1];
+                tbxFile.Text = Globals.FileName;
+            }
+        }
+
+        private void btnEncrypt_Click(object sender, System.Windows.RoutedEventArgs e)
+        {
+            if (ValidatePassword())
+            {
+                MergeKey(pbxPassword.Password);
+                Functions.Encrypt();
+                MessageBox.Show($"File '{Globals.FileName}' has been encrypted and saved as '{Globals.FileName}.efe'.", "File Encrypted", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Asterisk);
+                Environment.Exit(0);
+            }
+            else
+                MessageBox.Show("Error: Password doesn't match!");
+        }
+    }
+}
