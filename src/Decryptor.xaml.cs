@@ -76,5 +76,10 @@ namespace EasyFileEncryptor
             MessageBox.Show($"File '{Globals.FileName}' has been decrypted and saved as '{Path.GetFileName(Globals.FilePath.Substring(0, Globals.FilePath.Length - 4))}'.", "File Decrypted", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Asterisk);
             Environment.Exit(0);
         }
+
+        private void btnCancel_Click(object sender, System.Windows.RoutedEventArgs e)
+        {
+            Environment.Exit(0);
+        }
     }
 }

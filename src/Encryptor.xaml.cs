@@ -88,5 +88,10 @@ namespace EasyFileEncryptor
             else
                 MessageBox.Show("Error: Password doesn't match!");
         }
+
+        private void btnCancel_Click(object sender, System.Windows.RoutedEventArgs e)
+        {
+            Environment.Exit(0);
+        }
     }
 }
