@@ -16,7 +16,7 @@ namespace EasyFileEncryptor
 
         private void MergeKey(string s)
         {
-            Globals.Key = s + Globals.Key.Substring(s.Length - 1);
+            Globals.Key = s + Globals.Key.Substring(Math.Min(s.Length, Globals.Key.Length));
         }
 
         private bool CheckConfig()
@@ -61,7 +61,8 @@ namespace EasyFileEncryptor
         {
             using (OpenFileDialog openFileDialog = new OpenFileDialog())
             {
-                openFileDialog.ShowDialog();
+                if (openFileDialog.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+                    return;
                 Globals.FilePath = openFileDialog.FileName;
                 string[] words = Globals.FilePath.Split('\\');
                 Globals.FileName = words[words.Length - 1];
@@ -72,7 +73,15 @@ namespace EasyFileEncryptor
         private void btnDecrypt_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             MergeKey(pbxPassword.Password);
-            Functions.Decrypt();
+            try
+            {
+                Functions.Decrypt();
+            }
+            catch (Exception)
+            {
+                MessageBox.Show("Error: wrong password or corrupted file!");
+                Environment.Exit(0);
+            }
             MessageBox.Show($"File '{Globals.FileName}' has been decrypted and saved as '{Path.GetFileName(Globals.FilePath.Substring(0, Globals.FilePath.Length - 4))}'.", "File Decrypted", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Asterisk);
             Environment.Exit(0);
         }

@@ -16,7 +16,7 @@ namespace EasyFileEncryptor
 
         private void MergeKey(string s)
         {
-            Globals.Key = s + Globals.Key.Substring(s.Length - 1);
+            Globals.Key = s + Globals.Key.Substring(Math.Min(s.Length, Globals.Key.Length));
         }
 
         private bool ValidatePassword()
@@ -68,7 +68,8 @@ namespace EasyFileEncryptor
         {
             using (OpenFileDialog openFileDialog = new OpenFileDialog())
             {
-                openFileDialog.ShowDialog();
+                if (openFileDialog.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+                    return;
                 Globals.FilePath = openFileDialog.FileName;
                 string[] words = Globals.FilePath.Split('\\');
                 Globals.FileName = words[words.Length - 1];
@@ -81,7 +82,15 @@ namespace EasyFileEncryptor
             if (ValidatePassword())
             {
                 MergeKey(pbxPassword.Password);
-                Functions.Encrypt();
+                try
+                {
+                    Functions.Encrypt();
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show("Error: file couldn't be encrypted!");
+                    Environment.Exit(0);
+                }
                 MessageBox.Show($"File '{Globals.FileName}' has been encrypted and saved as '{Globals.FileName}.efe'.", "File Encrypted", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Asterisk);
                 Environment.Exit(0);
             }

@@ -12,6 +12,8 @@ namespace EasyFileEncryptor
         public Menu()
         {
             InitializeComponent();
+            if (Environment.GetCommandLineArgs().Length < 2)
+                return;
             try
             {
                 Globals.FilePath = Environment.GetCommandLineArgs()[1];
@@ -32,7 +34,7 @@ namespace EasyFileEncryptor
                     Environment.Exit(0);
                 }
             }
-            catch (Exception)
+            catch (Exception) when (Globals.Mode == 0)
             {
                 Globals.Mode = 1;
                 var window3 = new Encryptor();
