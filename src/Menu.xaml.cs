@@ -20,43 +20,43 @@ namespace EasyFileEncryptor
                 if (Globals.FilePath.Substring(Globals.FilePath.Length - 4) == ".efe")
                 {
                     Globals.Mode = 2;
-                    var widows1 = new Decryptor();
+                    var decryptor = new Decryptor();
                     Hide();
-                    widows1.ShowDialog();
+                    decryptor.ShowDialog();
                     Environment.Exit(0);
                 }
                 else
                 {
                     Globals.Mode = 1;
-                    var window2 = new Encryptor();
+                    var encryptor = new Encryptor();
                     Hide();
-                    window2.ShowDialog();
+                    encryptor.ShowDialog();
                     Environment.Exit(0);
                 }
             }
             catch (Exception) when (Globals.Mode == 0)
             {
                 Globals.Mode = 1;
-                var window3 = new Encryptor();
+                var encryptor = new Encryptor();
                 Hide();
-                window3.ShowDialog();
+                encryptor.ShowDialog();
                 Environment.Exit(0);
             }
         }
 
         private void btnEncrypt_Click(object sender, RoutedEventArgs e)
         {
-            var window2 = new Encryptor();
+            var encryptor = new Encryptor();
             Hide();
-            window2.ShowDialog();
+            encryptor.ShowDialog();
             Environment.Exit(0);
         }
 
         private void btnDecrypt_Click(object sender, RoutedEventArgs e)
         {
-            var window1 = new Decryptor();
+            var decryptor = new Decryptor();
             Hide();
-            window1.ShowDialog();
+            decryptor.ShowDialog();
             Environment.Exit(0);
         }
     }
